@@ -1,5 +1,5 @@
 /*
- * Declares the host automation COM interfaces, delegates and enum that the add-in calls. ComImport
+ * Declares the host automation COM interfaces, delegates and enums that the add-in calls. ComImport
  * together with TypeIdentifier lets the runtime treat each declaration as the host's type with the
  * same GUID. Calls are dispatched by DispId, so each DispId must equal the host's dispatch ID for
  * that member. The methods have no body, because the runtime forwards each call to the COM object.
@@ -45,6 +45,59 @@ namespace EnvDTE
     }
 
     /// <summary>
+    /// Reached through Events.DebuggerEvents. Connect subscribes its mode handlers to these
+    /// events; each DispId is the one the host's debugger event source fires.
+    /// </summary>
+    [Guid("D4EAE958-0FBA-11D3-B880-00C04F79E479")]
+    [TypeIdentifierAttribute()]
+    [ComImport()]
+    public interface DebuggerEvents
+    {
+        [DispId(1)]
+        event EnvDTE._dispDebuggerEvents_OnEnterRunModeEventHandler OnEnterRunMode;
+
+        [DispId(2)]
+        event EnvDTE._dispDebuggerEvents_OnEnterDesignModeEventHandler OnEnterDesignMode;
+
+        [DispId(3)]
+        event EnvDTE._dispDebuggerEvents_OnEnterBreakModeEventHandler OnEnterBreakMode;
+    }
+
+    /// <summary>
+    /// The debugger's modes. Connect.IDEMode takes its values from here.
+    /// </summary>
+    [TypeIdentifierAttribute("80cc9f66-e7d8-4ddd-85b6-d9e6cd0e93e2", "EnvDTE.dbgDebugMode")]
+    [Guid("E940C60A-C68F-11D2-8AD6-00C04F79E479")]
+    public enum dbgDebugMode
+    {
+        dbgDesignMode = 1,
+        dbgBreakMode = 2,
+        dbgRunMode = 3
+    }
+
+    /// <summary>
+    /// Why the debugger changed mode, as passed to the debugger event handlers.
+    /// </summary>
+    [TypeIdentifierAttribute("80cc9f66-e7d8-4ddd-85b6-d9e6cd0e93e2", "EnvDTE.dbgEventReason")]
+    [Guid("4106C580-C146-11D2-8AD1-00C04F79E479")]
+    public enum dbgEventReason
+    {
+        dbgEventReasonNone = 1,
+        dbgEventReasonGo = 2,
+        dbgEventReasonAttachProgram = 3,
+        dbgEventReasonDetachProgram = 4,
+        dbgEventReasonLaunchProgram = 5,
+        dbgEventReasonEndProgram = 6,
+        dbgEventReasonStopDebugging = 7,
+        dbgEventReasonStep = 8,
+        dbgEventReasonBreakpoint = 9,
+        dbgEventReasonExceptionThrown = 10,
+        dbgEventReasonExceptionNotHandled = 11,
+        dbgEventReasonUserBreak = 12,
+        dbgEventReasonContextSwitch = 13
+    }
+
+    /// <summary>
     /// Document represents the active document. Callers check Type and read Selection from it.
     /// </summary>
     [Guid("63EB5C39-CA8F-498E-9A66-6DD4A27AC95B")]
@@ -69,6 +122,42 @@ namespace EnvDTE
         /// </summary>
         [DispId(149)]
         string Type { [DispId(149)][return: MarshalAs(UnmanagedType.BStr)][System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+    }
+
+    /// <summary>
+    /// A point that can move through the text. The line and symbol code move copies of it to the
+    /// line start, line end or document end, and read the text between two of them.
+    /// </summary>
+    [Guid("C1FFE800-028B-4475-A907-14F51F19BB7D")]
+    [TypeIdentifierAttribute()]
+    [ComImport()]
+    public interface EditPoint : EnvDTE.TextPoint
+    {
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(34)]
+        EnvDTE.EditPoint CreateEditPoint();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [DispId(103)]
+        void EndOfLine();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [DispId(104)]
+        void StartOfLine();
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [DispId(105)]
+        void EndOfDocument();
+
+        /// <summary>
+        /// Returns the text between this point and the point passed in, or the given count of
+        /// characters.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [DispId(134)]
+        string GetText([In][MarshalAs(UnmanagedType.Struct)] object PointOrCount);
     }
 
     /// <summary>
@@ -183,6 +272,21 @@ namespace EnvDTE
     }
 
     /// <summary>
+    /// Line and LineCharOffset both count from 1.
+    /// </summary>
+    [Guid("7F59E94E-4939-40D2-9F7F-B7651C25905D")]
+    [TypeIdentifierAttribute()]
+    [ComImport()]
+    public interface TextPoint
+    {
+        [DispId(11)]
+        int Line { [DispId(11)][System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [DispId(12)]
+        int LineCharOffset { [DispId(12)][System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+    }
+
+    /// <summary>
     /// The base TextPoint supplies Line and LineCharOffset, which the line and symbol code read
     /// from edit points.
     /// </summary>
@@ -219,6 +323,14 @@ namespace EnvDTE
         
         [DispId(0)]
         string Caption { [DispId(0)][return: MarshalAs(UnmanagedType.BStr)][System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [DispId(0)][param: MarshalAs(UnmanagedType.BStr)][param: In][System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        /// <summary>
+        /// Closes the window. The argument says whether unsaved changes are saved, dropped or
+        /// asked about.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [DispId(132)]
+        void Close([In] EnvDTE.vsSaveChanges SaveChanges = EnvDTE.vsSaveChanges.vsSaveChangesNo);
     }
 
     [Guid("2294311A-B7BC-4789-B365-1C15FF2CD17C")]
@@ -243,5 +355,14 @@ namespace EnvDTE
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [DispId(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+    }
+
+    [TypeIdentifierAttribute("80cc9f66-e7d8-4ddd-85b6-d9e6cd0e93e2", "EnvDTE.vsSaveChanges")]
+    [Guid("AAE3FAE8-8AFC-11D2-ADEE-00C04F7971C3")]
+    public enum vsSaveChanges
+    {
+        vsSaveChangesYes = 1,
+        vsSaveChangesNo = 2,
+        vsSaveChangesPrompt = 3
     }
 }

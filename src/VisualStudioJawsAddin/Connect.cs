@@ -32,6 +32,10 @@ namespace VisualStudioJawsAddin
         /// </summary>
         private DTE2 _applicationObject;
         private AddIn _addInInstance;
+        /// <summary>
+        /// Kept so that the debugger handlers stay subscribed as long as the add-in is connected.
+        /// </summary>
+        private DebuggerEvents _debuggerEvents;
 
         /// <summary>
         /// Each value equals the matching host debugger mode, so a mode read from the debugger can
@@ -60,6 +64,10 @@ namespace VisualStudioJawsAddin
             // The cast to DTE2 gives access to ActiveWindow, ActiveDocument, Windows and Debugger.
             _applicationObject = (DTE2)application;
             _addInInstance = (AddIn)addInInst;
+            _debuggerEvents = _applicationObject.Events.DebuggerEvents;
+            _debuggerEvents.OnEnterBreakMode += OnEnterBreakMode;
+            _debuggerEvents.OnEnterDesignMode += OnEnterDesignMode;
+            _debuggerEvents.OnEnterRunMode += OnEnterRunMode;
         }
 
         /// <summary>Implements the OnDisconnection method of the IDTExtensibility2 interface. Receives notification that the Add-in is being unloaded.</summary>
@@ -85,6 +93,13 @@ namespace VisualStudioJawsAddin
         {
         }
 
+        /// <summary>Implements the OnBeginShutdown method of the IDTExtensibility2 interface. Receives notification that the host application is being unloaded.</summary>
+        /// <param term='custom'>Array of parameters that are host application specific.</param>
+        /// <seealso class='IDTExtensibility2' />
+        public void OnBeginShutdown(ref Array custom)
+        {
+        }
+
         public void CloseNonactiveWindows()
         {
             foreach (Window win in _applicationObject.Windows)
@@ -93,6 +108,8 @@ namespace VisualStudioJawsAddin
                 {
                     continue;
                 }
+                // Prompting, as the host's own close commands do, loses no unsaved work.
+                win.Close(vsSaveChanges.vsSaveChangesPrompt);
             }
         }
 
@@ -373,8 +390,8 @@ namespace VisualStudioJawsAddin
             if (buffer[endIndex] == '.')
                 endIndex++;
   
-            // The loop runs while endIndex is below buffer.Length - 1.
-            while (endIndex < buffer.Length - 1)
+            // The loop runs to the end of the line, so a symbol that ends the line is kept whole.
+            while (endIndex < buffer.Length)
             {
                 char charAfter = buffer[endIndex];
 

@@ -44,6 +44,17 @@ namespace fsapi
     }
     
     /// <summary>
+    /// The coclass interface of the type library. It adds no members to IJawsApi, and
+    /// CoClass names the class that new creates for it.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("123DEDB4-2CF6-429C-A2AB-CC809E5516CE")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(JawsApiClass))]
+    public interface JawsApi : IJawsApi
+    {
+    }
+    
+    /// <summary>
     /// Creating this class with new activates the COM class with this GUID. If it is not
     /// registered, activation throws a COMException. The value 2 is TypeLibTypeFlags FCanCreate.
     /// </summary>
