@@ -34,34 +34,32 @@ namespace VisualStudioStandIn
         {
             var document = new TextDocument(caption, lines);
             document.Select(line, column, line, column);
-            Open(new EditorWindow(this, caption, null, document, null));
+            Open(new EditorWindow(this, caption, document, null));
             return document;
         }
 
         /// <summary>Opens a designer window on a new form of that name and size.</summary>
-        public IDesignerHost OpenForm(string name, int width, int height)
+        public void OpenForm(string name, int width, int height)
         {
             var surface = new DesignSurface(typeof(Form));
             var host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
             var form = (Form)host.RootComponent;
             form.Name = form.Site.Name = name;
             form.Size = new Size(width, height);
-            Open(new EditorWindow(this, name + " [Design]", host, null, surface));
-            return host;
+            Open(new EditorWindow(this, name + " [Design]", null, surface));
         }
 
         /// <summary>
         /// Adds a control to the active designer's form, or into the named container on it, as the
         /// host's generated designer code does.
         /// </summary>
-        public Control AddControl(Type type, string name, Rectangle bounds, string container = null)
+        public void AddControl(Type type, string name, Rectangle bounds, string container = null)
         {
             var host = (IDesignerHost)ActiveWindow.Object;
             var control = (Control)host.CreateComponent(type, name);
             control.Name = name;
             control.Bounds = bounds;
             ((Control)(container == null ? host.RootComponent : host.Container.Components[container])).Controls.Add(control);
-            return control;
         }
 
         private void Open(EditorWindow window)
@@ -80,18 +78,17 @@ namespace VisualStudioStandIn
     public class EditorWindow : Window
     {
         private readonly Dte _dte;
-        private readonly IDisposable _designSurface;
+        private readonly DesignSurface _designSurface;
 
-        internal EditorWindow(Dte dte, string caption, object designer, TextDocument document, IDisposable designSurface)
+        internal EditorWindow(Dte dte, string caption, TextDocument document, DesignSurface designSurface)
         {
             _dte = dte;
             _designSurface = designSurface;
             Caption = caption;
-            Object = designer;
             Document = document;
         }
 
-        public object Object { get; }
+        public object Object => _designSurface?.GetService(typeof(IDesignerHost));
         public string Caption { get; set; }
         public TextDocument Document { get; }
 
