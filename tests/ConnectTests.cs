@@ -74,11 +74,21 @@ public class ConnectTests
         Assert.Equal("sum = p = 1", _addIn.GetVariableValue());
     }
 
-    [Fact]
-    public void GetVariableValueOnWhitespaceAsksForNoSymbol()
+    [Theory]
+    [InlineData(2, 1)]                           // whitespace
+    [InlineData(1, 11)]                          // past the end of the line
+    public void GetVariableValueWithNoSymbolIsNull(int line, int column)
     {
-        _dte.OpenText("a.cpp", Source, 2, 1);
-        Assert.StartsWith(" = ", _addIn.GetVariableValue());
+        _dte.OpenText("a.cpp", Source, line, column);
+        Assert.Null(_addIn.GetVariableValue());
+    }
+
+    [Fact]
+    public void GetVariableValueOnTheArrowThatEndsALine()
+    {
+        _dte.PausedDebugger.Values["p->"] = "1";
+        _dte.OpenText("a.cpp", new[] { "p->" }, 1, 3);
+        Assert.Equal("p-> = 1", _addIn.GetVariableValue());
     }
 
     [Fact]

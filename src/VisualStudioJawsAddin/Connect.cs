@@ -260,6 +260,8 @@ namespace VisualStudioJawsAddin
             // The symbol is either the selected text or the word under the caret, for example
             // "foo.bar".
             var symbolName = SymbolFinder.GetSymbolAtCaret(_applicationObject.ActiveDocument);
+            // With no symbol there is nothing to evaluate.
+            if (symbolName == null) return null;
             // Auto-expand rules are applied, and the evaluation is given a 500 ms timeout.
             Expression expr = _applicationObject.Debugger.GetExpression(symbolName, true, 500);
             // The result reads "name = value", for example "count = 3".
@@ -344,8 +346,8 @@ namespace VisualStudioJawsAddin
             // whitespace or any other character.
             int startIndex = caretLineOffset;
 
-            // caret on whitespace, no symbol
-            if (char.IsWhiteSpace(buffer[startIndex]))
+            // caret on whitespace or past the end of the line, no symbol
+            if (startIndex >= buffer.Length || char.IsWhiteSpace(buffer[startIndex]))
                 return -1;
 
             // For "  foo.bar = 1" with the caret on 'b' (offset 6), the scan passes '.', "foo" and
@@ -387,7 +389,7 @@ namespace VisualStudioJawsAddin
                 endIndex += 2;
             if (endIndex > 0 && buffer[endIndex] == '>' && buffer[endIndex - 1] == '-')
                 endIndex++;
-            if (buffer[endIndex] == '.')
+            if (endIndex < buffer.Length && buffer[endIndex] == '.')
                 endIndex++;
   
             // The loop runs to the end of the line, so a symbol that ends the line is kept whole.
@@ -422,7 +424,7 @@ namespace VisualStudioJawsAddin
 
             int startOfSymbol = FindStartOfSymbol(lineText, caretLineOffset);
             
-            // -1 means the caret sits on whitespace, which gives a null result.
+            // -1 means the caret sits on whitespace or past the end of the line, which gives a null result.
             if (startOfSymbol < 0)
                 return null;
 
