@@ -424,7 +424,8 @@ namespace VisualStudioJawsAddin
 
             int startOfSymbol = FindStartOfSymbol(lineText, caretLineOffset);
             
-            // -1 means the caret sits on whitespace or past the end of the line, which gives a null result.
+            // -1 means the caret sits on whitespace or past the end of the line, which gives a null
+            // result.
             if (startOfSymbol < 0)
                 return null;
 
