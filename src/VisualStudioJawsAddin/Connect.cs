@@ -178,11 +178,11 @@ namespace VisualStudioJawsAddin
             {
                 // Entries follow the container's enumeration order. MoveToComponent indexes the
                 // same collection, so entry n of this list matches index n there.
-                var nComps = host.Container.Components;
-                var comps = new string[nComps.Count];
+                var components = host.Container.Components;
+                var comps = new string[components.Count];
                 var i = 0;
                 // Display the components.
-                foreach (var comp in nComps)
+                foreach (var comp in components)
                 {
                     var props = TypeDescriptor.GetProperties(comp);
                     var nameProp = props["Name"];
