@@ -211,7 +211,7 @@ namespace VisualStudioJawsAddin
                 var selSvc = (ISelectionService)
                              host.GetService(typeof(ISelectionService));
 
-                var compArr = new IComponent[] { (IComponent)selectedComp };
+                var compArr = new IComponent[] { selectedComp };
                 // Replace clears the current selection, so the designer's primary selection
                 // becomes this component, and GetLocation then describes it.
                 selSvc.SetSelectedComponents(compArr, SelectionTypes.Replace);
