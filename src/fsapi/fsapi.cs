@@ -5,12 +5,11 @@ namespace fsapi
     
     /// <summary>
     /// Declaration order here sets the vtable slot order of this dual interface, so reordering or
-    /// inserting methods makes early-bound calls land on the wrong method. The value 4160 is
-    /// TypeLibTypeFlags FDual plus FDispatchable.
+    /// inserting methods makes early-bound calls land on the wrong method.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("123DEDB4-2CF6-429C-A2AB-CC809E5516CE")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface IJawsApi
     {
         
@@ -56,12 +55,12 @@ namespace fsapi
     
     /// <summary>
     /// Creating this class with new activates the COM class with this GUID. If it is not
-    /// registered, activation throws a COMException. The value 2 is TypeLibTypeFlags FCanCreate.
+    /// registered, activation throws a COMException.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("CCE5B1E5-B2ED-45D5-B09F-8EC54B75ABF4")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     public class JawsApiClass : IJawsApi, JawsApi
     {
         
